@@ -1,0 +1,213 @@
+namespace GreenRibbon2.BusinessLogic
+{
+    using GreenRibbon2.BusinessLogic.Controls;
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Panel that frames one Ribbon control with a centimetre ruler strip along its top and left
+    /// edges and keeps the ribbon's aspect ratio.
+    /// </summary>
+    public class RibbonContainer : FlickerFreePanel
+    {
+        private RibbonDesign _design;
+        private Ribbon _ribbon;
+        private RibbonPanel _myRibbonPanel;
+        /// <summary>
+        /// Thickness in pixels of both rulers; the ribbon child is offset by this amount on each
+        /// axis.
+        /// </summary>
+        private int RulerWidth = 0x10;
+        private float _zoomFactor = 1f;
+
+        public RibbonContainer(RibbonDesign design, RibbonPanel ribbonPanel)
+        {
+            this.Init();
+            this._design = design;
+            this._myRibbonPanel = ribbonPanel;
+            this._ribbon = new Ribbon(this._design, this);
+            base.Controls.Add(this._ribbon);
+            this.BorderStyle = BorderStyle.FixedSingle;
+            base.DoubleBuffered = true;
+            base.ResizeRedraw = true;
+            this.RulerWidth = 0x10;
+        }
+
+        public void Clear()
+        {
+            this._ribbon.Clear();
+        }
+
+        /// <summary>
+        /// Fits the container into parentRect less a 10 px margin, matching the design's
+        /// height/width ratio and centring it; above zoom 1 it is widened to nearly the full parent
+        /// width instead.
+        /// </summary>
+        public void UpdateBounds(Rectangle parentRect)
+        {
+            this.SuspendLayout();
+            parentRect.Inflate(-10, -10);
+            float num = (float) this._design.mmHeight / (float) this._design.mmWidth;
+            float num2 = (float) parentRect.Height / (float) parentRect.Width;
+            // A parent flatter than the ribbon limits by height. Example: 800x200 mm gives ratio
+            // 4; a 400x400 area has ratio 1 < 4, so Height=400 and Width=400/800*200=100.
+            if (num2 < num)
+            {
+                this.Height = parentRect.Height;
+                this.Width = Convert.ToInt32((float) (((float) parentRect.Height / (float) this._design.mmHeight) * this._design.mmWidth));
+            }
+            else
+            {
+                this.Height = Convert.ToInt32((float) (((float) parentRect.Width / (float) this._design.mmWidth) * this._design.mmHeight));
+                this.Width = parentRect.Width;
+            }
+            int num3 = Convert.ToInt32((float) (parentRect.Top + ((parentRect.Height - this.Height) / 2f)));
+            int num4 = Convert.ToInt32((float) (parentRect.Left + ((parentRect.Width - this.Width) / 2f)));
+            // Negative offsets are clamped to 0 so the container never starts left of or above the
+            // parent.
+            this.Top = (num3 > 0) ? num3 : 0;
+            this.Left = (num4 > 0) ? num4 : 0;
+            // When zoomed, the fitted size is overridden to fill the width and the height grows
+            // past the parent, so the container is expected to scroll vertically.
+            if (this.ZoomFactor > 1f)
+            {
+                this.Width = parentRect.Width - 10;
+                this.Height = Convert.ToInt32((float) (((float) (parentRect.Width - 10) / (float) this._design.mmWidth) * this._design.mmHeight));
+                this.Left = 5;
+            }
+            this.ResumeLayout();
+        }
+
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            this.SuspendLayout();
+            this.DrawRuler(e.Graphics);
+            base.OnPaint(e);
+            this.ResumeLayout();
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            Program.DbgWin.DebugObject = this;
+            base.OnClick(e);
+        }
+
+        /// <summary>
+        /// Every added child is placed just inside the rulers and anchored on all sides so it
+        /// resizes with the container.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            // Demo view uses a narrower ruler; this must run before the child is positioned
+            // because the offsets below read RulerWidth.
+            if (this._design.ViewMode == RibbonViewMode.DEMO)
+            {
+                this.RulerWidth = 10;
+            }
+            e.Control.Left = this.RulerWidth;
+            e.Control.Top = this.RulerWidth;
+            e.Control.Width = this.Width - this.RulerWidth;
+            e.Control.Height = this.Height - this.RulerWidth;
+            e.Control.Anchor = (AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom);
+            base.OnControlAdded(e);
+        }
+
+        /// <summary>
+        /// Draws the left (height) and top (width) rulers. Each axis is split into mm/36 sections,
+        /// and labels show centimetres.
+        /// </summary>
+        private void DrawRuler(Graphics g)
+        {
+            int num = 7;
+            if (this._design.ViewMode == RibbonViewMode.DEMO)
+            {
+                num = 5;
+            }
+            Font font = new Font("Arial Narrow", (float) num);
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip) {
+                Alignment = StringAlignment.Far
+            };
+            Rectangle rect = new Rectangle(0, 0, this.RulerWidth, this.Height);
+            g.FillRectangle(new SolidBrush(Color.LightGray), rect);
+            g.DrawLine(new Pen(Color.DarkGray), (float) (this.RulerWidth - 1), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Height);
+            // Designs of 36 mm or less on an axis get a ruler strip but no ticks.
+            if (this._design.mmHeight > 0x24)
+            {
+                // Integer division happens before the float conversion, so the section count is
+                // whole. Example: 800 mm gives 800/36 = 22 sections, each (Height-RulerWidth)/22
+                // px.
+                float num2 = this._design.mmHeight / 0x24;
+                float num3 = (this.Height - this.RulerWidth) / num2;
+                for (int i = 0; i <= num2; i++)
+                {
+                    g.DrawLine(new Pen(Color.DarkGray), (float) 0f, (float) (this.RulerWidth + (i * num3)), (float) this.RulerWidth, (float) (this.RulerWidth + (i * num3)));
+                    // The label is the tick's position in cm. Example: i=11 of 22 on 800 mm gives
+                    // 11*800/22/10 = 40.
+                    g.DrawString(Convert.ToInt16((float) ((((i * this._design.mmHeight) / num2) / 10f))).ToString(), font, new SolidBrush(Color.Gray), (float) (this.RulerWidth - 2), (float) ((i * num3) + 4), format);
+                }
+            }
+            rect = new Rectangle(0, 0, this.Width, this.RulerWidth);
+            g.FillRectangle(new SolidBrush(Color.LightGray), rect);
+            g.DrawLine(new Pen(Color.DarkGray), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Width, (float) (this.RulerWidth - 1));
+            if (this._design.mmWidth > 0x24)
+            {
+                float num5 = this._design.mmWidth / 0x24;
+                float num6 = (this.Width - this.RulerWidth) / num5;
+                for (int j = 0; j <= num5; j++)
+                {
+                    g.DrawLine(new Pen(Color.DarkGray), (float) (this.RulerWidth + (j * num6)), (float) 0f, (float) (this.RulerWidth + (j * num6)), (float) this.RulerWidth);
+                    g.DrawString(Convert.ToInt16((float) ((((j * this._design.mmWidth) / num5) / 10f))).ToString(), font, new SolidBrush(Color.Gray), (float) ((this.RulerWidth + (j * num6)) - 2f), (float) 2f, format);
+                }
+            }
+            font.Dispose();
+            font = null;
+        }
+
+        public Ribbon Ribbon
+        {
+            get
+            {
+                return this._ribbon;
+            }
+        }
+
+        public RibbonPanel MyRibbonPanel
+        {
+            get
+            {
+                return this._myRibbonPanel;
+            }
+        }
+
+        public RibbonDesign Design
+        {
+            get
+            {
+                return this._design;
+            }
+            set
+            {
+                this._design = value;
+                this._ribbon.Design = value;
+            }
+        }
+
+        public float ZoomFactor
+        {
+            get
+            {
+                return this._zoomFactor;
+            }
+            set
+            {
+                // Values outside [1, 100) are silently ignored and the previous zoom is kept.
+                if ((value >= 1f) && (value < 100f))
+                {
+                    this._zoomFactor = value;
+                }
+            }
+        }
+    }
+}

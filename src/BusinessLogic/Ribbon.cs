@@ -294,7 +294,7 @@ namespace GreenRibbon2.BusinessLogic
             InitContextMenu();
 
             // Bei der normalen Instanz (nicht im Zoom-Fenster die Events reinhaengen
-            if (_design.ViewMode == RibbonDesign.ViewModes.Normal)
+            if (_design.ViewMode == RibbonViewMode.EDITABLE)
             {
                 this.DoubleBuffered = true;
                 this.AllowDrop = true;
@@ -786,7 +786,7 @@ namespace GreenRibbon2.BusinessLogic
         {
             base.OnMouseClick(e);
 
-            if (_design.ViewMode == RibbonDesign.ViewModes.Normal)
+            if (_design.ViewMode == RibbonViewMode.EDITABLE)
             {
                 if (e.Button == MouseButtons.Right)
                 {
@@ -814,7 +814,7 @@ namespace GreenRibbon2.BusinessLogic
             base.OnMouseUp(e);
             Redraw();
             // Hauptribbon soll neu zeichnen
-            if (_design.ViewMode == RibbonDesign.ViewModes.Normal)
+            if (_design.ViewMode == RibbonViewMode.EDITABLE)
                 this.MyRibbonContainer.MyRibbonPanel.Refresh();
         }
 
@@ -884,7 +884,7 @@ namespace GreenRibbon2.BusinessLogic
         /// <returns>Liefert die Referenz des neuen Elementes zurück</returns>
         public RibbonElementGraphic AddGraphicElement()
         {
-            if (_design.ViewMode == RibbonDesign.ViewModes.Normal)
+            if (_design.ViewMode == RibbonViewMode.EDITABLE)
             {
                 if (this.Elements.Count < _em.MaxRibbonElements)
                 {
@@ -916,7 +916,7 @@ namespace GreenRibbon2.BusinessLogic
         /// <returns></returns>
         private RibbonElementText AddTextElement(int topPosition, string text)
         {
-            if (_design.ViewMode == RibbonDesign.ViewModes.Normal)
+            if (_design.ViewMode == RibbonViewMode.EDITABLE)
             {
                 if (this.Elements.Count < _em.MaxRibbonElements)
                 {
@@ -1092,7 +1092,7 @@ namespace GreenRibbon2.BusinessLogic
             if (!_isPrinting)
             {
                 // Wenn kein Element, dann HIER KLICKEN im Hintergrund anzeigen
-                if ((this.Elements.Count == 0) && (this.Design.ViewMode == RibbonDesign.ViewModes.Normal))
+                if ((this.Elements.Count == 0) && (this.Design.ViewMode == RibbonViewMode.EDITABLE))
                     ShowClickHere(g);
 
                 Pen pen = new Pen(new SolidBrush(Color.Gray));

@@ -49,6 +49,14 @@ namespace GreenRibbon2.BusinessLogic
 			}
 		}
 
+		public RibbonElement this[int index]
+		{
+			get
+			{
+				return _ribbonElements[index];
+			}
+		}
+
 		/// <summary>
 		/// Starts from the ribbon height, so an element above that value wins and a ribbon whose
 		/// elements all lie lower reports mmHeight.

@@ -1,0 +1,11 @@
+namespace GreenRibbon2.ControlsLib
+{
+    /// <summary>
+    /// Button sets of the DialogFooterControl.
+    /// </summary>
+    public enum DialogButtons
+    {
+        OkCancel,
+        Ok
+    }
+}

@@ -22,6 +22,7 @@ namespace GreenRibbon2
         public static readonly string SETTINGS_DIR = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Schleifendesigner");
         private static readonly string SETTINGS_FILE = Path.Combine(SETTINGS_DIR, "settings.xml");
+        private static readonly string PROGRAM_DIR = Path.GetDirectoryName(typeof(Config).Assembly.Location);
 
         public static Config Instance
         {
@@ -76,7 +77,7 @@ namespace GreenRibbon2
         [Browsable(false)] public string PARTNER_PORTAL_URL { get { return "http://localhost/partner"; } }
         [Browsable(false)] public string AppVersion { get { return Application.ProductVersion; } }
         [Browsable(false)] public DateTime EXPIRES { get { return new DateTime(2027, 12, 31); } }
-        [Browsable(false)] public string RESOURCES_DIR { get { return Path.Combine(Application.StartupPath, "Resources") + Path.DirectorySeparatorChar; } }
+        [Browsable(false)] public string RESOURCES_DIR { get { return Path.Combine(PROGRAM_DIR, "Resources") + Path.DirectorySeparatorChar; } }
         [Browsable(false)] public string BACKGRAPHICS_DIR { get { return RESOURCES_DIR + "backgrounds"; } }
         [Browsable(false)] public string DefaultTemplateFilename { get { return RESOURCES_DIR + "default" + TEMPLATE_EXT; } }
 
@@ -120,7 +121,7 @@ namespace GreenRibbon2
         [Category("Ansicht"), Description("Anzahl der Rückgängig-Schritte")]
         public int MaxUndoItems { get; set; } = 20;
         [Category("Ansicht"), Description("Ordner der Grafiken")]
-        public string GraphicsDirectory { get; set; } = Path.Combine(Application.StartupPath, "Resources", "graphics");
+        public string GraphicsDirectory { get; set; } = Path.Combine(PROGRAM_DIR, "Resources", "graphics");
         [Category("Dateien"), Description("Startordner zum Öffnen und Speichern")]
         public string InitialDirectory { get; set; } = "";
         [Category("Drucken"), Description("Drucktransformation (Drehung um 180°) ausschalten")]

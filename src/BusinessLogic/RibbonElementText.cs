@@ -93,6 +93,9 @@ namespace GreenRibbon2.BusinessLogic
                 string[] lines = this.Lines;
                 for (int i = 0; i < lines.Length; i++)
                 {
+                    // An empty string crashes libgdiplus' AddString; an empty line draws nothing.
+                    if (lines[i].Length == 0)
+                        continue;
                     float width = LineWidth(g, font, lines[i]) * this.CompressionFactor;
                     float x = this.MyBox.Left;
                     if (this.TextAlignment == StringAlignment.Center)

@@ -93,9 +93,6 @@ namespace GreenRibbon2.BusinessLogic
                 string[] lines = this.Lines;
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    // An empty string crashes libgdiplus' AddString; an empty line draws nothing.
-                    if (lines[i].Length == 0)
-                        continue;
                     float width = LineWidth(g, font, lines[i]) * this.CompressionFactor;
                     float x = this.MyBox.Left;
                     if (this.TextAlignment == StringAlignment.Center)
@@ -109,7 +106,9 @@ namespace GreenRibbon2.BusinessLogic
                         m.Translate(x, this.MyBox.Top + i * lineHeight);
                         m.Scale(this.CompressionFactor, 1f);
                         linePath.Transform(m);
-                        path.AddPath(linePath, false);
+                        // Adding an empty path (a blank line) crashes libgdiplus.
+                        if (linePath.PointCount > 0)
+                            path.AddPath(linePath, false);
                     }
                 }
 

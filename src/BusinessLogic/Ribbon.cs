@@ -1022,7 +1022,10 @@ namespace GreenRibbon2.BusinessLogic
                 item.Left = (int)Math.Round(_design.mmBorderLeft * ScreenRatio);
                 // Vertical positions are rebuilt from the stored mm value, so elements keep their
                 // mm place across resizes.
-                item.Top = this.ConvertMm2Screen(item.mmPositionTop);
+                // The Top setter rounds mmPositionTop again, so the stored value is put back.
+                int mm = item.mmPositionTop;
+                item.Top = this.ConvertMm2Screen(mm);
+                item.mmPositionTop = mm;
             }
         }
 

@@ -211,6 +211,15 @@ namespace GreenRibbon2.BusinessLogic
             }
         }
 
+        /// <summary>
+        /// Ctrl/Alt+Up/Down must reach OnKeyDown; Mono would take them as dialog (focus) keys.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            return ((key == Keys.Up || key == Keys.Down) && (keyData & (Keys.Control | Keys.Alt)) != 0) || base.IsInputKey(keyData);
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);

@@ -22,7 +22,9 @@ namespace GreenRibbon2.BusinessLogic.Controls
             Dock = DockStyle.None;
             GripStyle = ToolStripGripStyle.Hidden;
             CanOverflow = false;
-            AutoSize = true;
+            AutoSize = false;
+            // Rows wrap at the ribbon's width, so every button stays reachable on narrow ribbons.
+            LayoutStyle = ToolStripLayoutStyle.Flow;
             Visible = false;
             _element.Disposed += (sender, e) => Dispose();
         }
@@ -53,7 +55,9 @@ namespace GreenRibbon2.BusinessLogic.Controls
         /// </summary>
         public void SetPosition()
         {
-            Size size = PreferredSize;
+            Width = System.Math.Min(PreferredSize.Width, Parent.Width);
+            PerformLayout();
+            Size size = new Size(Width, Items[Items.Count - 1].Bounds.Bottom + Padding.Bottom + 1);
             int top = _element.Top - size.Height;
             if (top < 0)
             {

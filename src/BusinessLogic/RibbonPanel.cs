@@ -580,14 +580,14 @@ namespace GreenRibbon2.BusinessLogic
         {
             if (left)
             {
-                _leftPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Maximum;
-                _leftPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Maximum; 
+                _leftPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Maximum - _leftPanel.VerticalScroll.LargeChange + 1;
+                _leftPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Maximum - _leftPanel.VerticalScroll.LargeChange + 1; 
             }
 
             if (right)
             {
-                _rightPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Maximum;
-                _rightPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Maximum; 
+                _rightPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Maximum - _rightPanel.VerticalScroll.LargeChange + 1;
+                _rightPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Maximum - _rightPanel.VerticalScroll.LargeChange + 1; 
             }
 
             // Stored after both panels move, so Resize later restores the bottom position.

@@ -332,9 +332,9 @@ namespace GreenRibbon2.BusinessLogic
 
 		public float GetMinTextCompressionFactor()
 		{
-			// The start value is the lowest compression the config allows; for example, a
-			// FontStretchFactor of 20 gives 0.8.
-			float ret = 1.0F * (1.0F - Config.Instance.FontStretchFactor / 100F);
+			// Starts at no compression (1); the smallest optimal factor of the elements wins, and
+			// that is never below the lowest the config allows (1 - FontStretchFactor / 100).
+			float ret = 1.0F;
 			foreach(RibbonElementText curElement in _ribbonTextElements)
 			{
 				if (curElement.Text.Length > 0)

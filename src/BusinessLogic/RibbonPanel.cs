@@ -79,6 +79,7 @@ namespace GreenRibbon2.BusinessLogic
                 // value; the size pass then rebuilds their bounds for it.
                 _design = value;
                 SetDesign();
+                EnableRibbonButtons();
 
                 OnSizeChanged(null);
                 Invalidate(true);

@@ -22,11 +22,11 @@ namespace GreenRibbon2.DataAccess
         /// </summary>
         public bool Load(string fileName)
         {
-            RibbonFile_V25 data;
+            RibbonFile_V25 file = new RibbonFile_V25();
             try
             {
                 using (FileStream stream = File.OpenRead(fileName))
-                    data = (RibbonFile_V25)new XmlSerializer(typeof(RibbonFile_V25)).Deserialize(stream);
+                    file.Restore((RibbonFile_V25)new XmlSerializer(typeof(RibbonFile_V25)).Deserialize(stream));
             }
             catch (Exception)
             {
@@ -35,8 +35,6 @@ namespace GreenRibbon2.DataAccess
                 return false;
             }
 
-            RibbonFile_V25 file = new RibbonFile_V25();
-            file.Restore(data);
             Design = file.DesignLeft;
             return true;
         }

@@ -41,10 +41,10 @@ namespace GreenRibbon2.DataAccess
         /// </summary>
         public void Restore(RibbonFile_V25 data)
         {
-            data.Left.RestoreTo(RibbonPanel.LeftRibbon);
-            data.Right.RestoreTo(RibbonPanel.RightRibbon);
             DesignLeft = data.DesignLeft;
             DesignLeft.ViewMode = RibbonViewMode.EDITABLE;
+            data.Left.RestoreTo(RibbonPanel.LeftRibbon);
+            data.Right.RestoreTo(RibbonPanel.RightRibbon);
         }
     }
 }

@@ -3,10 +3,12 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 using GreenRibbon2.BusinessLogic;
 using GreenRibbon2.DataAccess;
+using GreenRibbon2.View;
 using Xunit;
 
 namespace GreenRibbon2.Tests
@@ -43,7 +45,7 @@ namespace GreenRibbon2.Tests
                 using (Bitmap bmp = new Bitmap(40, 20))
                     bmp.Save(png, ImageFormat.Png);
                 string file = Path.Combine(dir, "schleife.grb");
-                using (Fixture.ShowMainForm())
+                using (var form = Fixture.ShowMainForm())
                 {
                     RibbonPanel.Instance.Design = new RibbonDesign { mmHeight = 1000, mmWidth = 150 };
                     Ribbon left = RibbonPanel.LeftRibbon, right = RibbonPanel.RightRibbon;
@@ -66,11 +68,15 @@ namespace GreenRibbon2.Tests
                     new RibbonFile_V25().Save(file);
                     RibbonPanel.Instance.Design = RibbonDesign.GetDesigns()[0];
                     RibbonPanel.Instance.ClearRibbons();
+                    CheckBox sync = (CheckBox)form.Controls.Find("cbFormatCopy", true)[0];
+                    sync.Checked = true;
 
                     RibbonFileLoader loader = new RibbonFileLoader();
                     Assert.True(loader.Load(file));
                     RibbonPanel.Instance.Design = loader.Design;
 
+                    // The file's design does not sync text formats, and the toggle follows it.
+                    Assert.False(sync.Checked);
                     Assert.Equal(1000, left.Design.mmHeight);
                     Assert.Equal(before, Describe(left) + "#" + Describe(right));
                 }
@@ -87,19 +93,23 @@ namespace GreenRibbon2.Tests
             string file = Path.GetTempFileName();
             try
             {
-                File.WriteAllText(file, "Einkaufsliste: Blumen, Kranz");
                 using (Fixture.ShowMainForm())
                 {
                     RibbonDesign design = RibbonPanel.Instance.Design;
                     Text(RibbonPanel.LeftRibbon, "Bleibt", 200);
                     string before = Describe(RibbonPanel.LeftRibbon);
 
-                    RibbonFileLoader loader = new RibbonFileLoader();
-                    Fixture.Answer(DialogResult.OK);
-                    Assert.False(loader.Load(file));
+                    // Not XML at all, and XML that holds no halves.
+                    foreach (string content in new[] { "Einkaufsliste: Blumen, Kranz", "<?xml version=\"1.0\"?><RibbonFile_V25 />" })
+                    {
+                        File.WriteAllText(file, content);
+                        RibbonFileLoader loader = new RibbonFileLoader();
+                        Fixture.Answer(DialogResult.OK);
+                        Assert.False(loader.Load(file));
 
-                    Assert.Same(design, RibbonPanel.Instance.Design);
-                    Assert.Equal(before, Describe(RibbonPanel.LeftRibbon));
+                        Assert.Same(design, RibbonPanel.Instance.Design);
+                        Assert.Equal(before, Describe(RibbonPanel.LeftRibbon));
+                    }
                 }
             }
             finally
@@ -111,10 +121,25 @@ namespace GreenRibbon2.Tests
         [Fact]
         public void UndoRestoresEarlierStatesAndDropsTheOldest()
         {
-            using (Fixture.ShowMainForm())
+            using (var form = Fixture.ShowMainForm())
             {
                 UndoManager undo = UndoManager.GetInstance();
                 Ribbon left = RibbonPanel.LeftRibbon;
+
+                // A text added through the context menu can be undone with Rückgängig, which then
+                // has nothing left to undo.
+                Button undoButton = (Button)form.Controls.Find("btnUndo", true)[0];
+                RibbonPictureTests.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 20, 100, 0));
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(Ribbon).GetField("_contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(left);
+                Fixture.WhenDialogShows(f => { ((frmText)f).RibbonText = "Neu"; f.DialogResult = DialogResult.OK; });
+                RibbonPictureTests.Raise(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(
+                    menu.Items.Cast<ToolStripItem>().Single(i => i.Text == StringRes.Ribbon_ContextMenu_AddTextelementTitle)));
+                Assert.Equal(1, left.Elements.Count);
+                Assert.True(undoButton.Enabled);
+                undoButton.PerformClick();
+                Assert.Equal(0, left.Elements.Count);
+                Assert.False(undoButton.Enabled);
+
                 RibbonElementText t = Text(left, "Schritt 0", 200);
                 undo.Add();
                 t.Text = "geändert";

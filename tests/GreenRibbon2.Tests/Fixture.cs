@@ -25,11 +25,11 @@ namespace GreenRibbon2.Tests
                 Program.DbgWin = new frmDebug();
                 Program.StartFrom = new frmStart();
             }
+            UndoManager.GetInstance().Reset();
             Basic_frmMain form = new Basic_frmMain();
             Answer(DialogResult.OK);
             form.Show();
             Application.DoEvents();
-            UndoManager.GetInstance().Reset();
             return form;
         }
 

@@ -128,6 +128,10 @@ namespace GreenRibbon2.Tests
                 RibbonElementText left = AddText(RibbonPanel.LeftRibbon, "Ein letzter Gruß");
                 RibbonElementText right = AddText(RibbonPanel.RightRibbon, "Ruhe");
                 right.mmFontSize = 20;
+                // The longer text needs about halfway between the lowest factor and 1.
+                float floor = 1f - Config.Instance.FontStretchFactor / 100f;
+                left.CalculateOptimalFontSize(left.Text);
+                left.mmFontSize = (int)Math.Round(left.mmFontSize * 2 / (1 + floor));
                 RibbonPanel.LeftRibbon.Elements.SetToEnd(left);
 
                 RibbonPanel.Instance.BtnCompressAllClick(null, null);
@@ -135,8 +139,9 @@ namespace GreenRibbon2.Tests
                 Assert.Equal(1, UndoManager.GetInstance().UndoItemsCount);
                 Assert.Equal(left.mmFontSize, right.mmFontSize);
                 Assert.Equal(left.CompressionFactor, right.CompressionFactor);
+                Assert.InRange(left.CompressionFactor, floor + 0.05f, 0.95f);
                 float available;
-                Assert.InRange(PaintedMm(left, out available), 0, available * 1.01f);
+                Assert.InRange(PaintedMm(left, out available), available * 0.95f, available * 1.01f);
             }
         }
 

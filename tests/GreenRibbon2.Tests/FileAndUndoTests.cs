@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 using GreenRibbon2.BusinessLogic;
@@ -129,11 +128,9 @@ namespace GreenRibbon2.Tests
                 // A text added through the context menu can be undone with Rückgängig, which then
                 // has nothing left to undo.
                 Button undoButton = (Button)form.Controls.Find("btnUndo", true)[0];
-                RibbonPictureTests.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 20, 100, 0));
-                ContextMenuStrip menu = (ContextMenuStrip)typeof(Ribbon).GetField("_contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(left);
+                ContextMenuStrip menu = RibbonContextMenuTests.OpenContextMenu(left);
                 Fixture.WhenDialogShows(f => { ((frmText)f).RibbonText = "Neu"; f.DialogResult = DialogResult.OK; });
-                RibbonPictureTests.Raise(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(
-                    menu.Items.Cast<ToolStripItem>().Single(i => i.Text == StringRes.Ribbon_ContextMenu_AddTextelementTitle)));
+                RibbonContextMenuTests.Click(menu, StringRes.Ribbon_ContextMenu_AddTextelementTitle);
                 Assert.Equal(1, left.Elements.Count);
                 Assert.True(undoButton.Enabled);
                 undoButton.PerformClick();

@@ -13,6 +13,21 @@ namespace GreenRibbon2.Tests
 {
     public class RibbonContextMenuTests
     {
+        /// <summary>
+        /// A right click on the ribbon half opens its context menu.
+        /// </summary>
+        internal static ContextMenuStrip OpenContextMenu(Ribbon r)
+        {
+            RibbonPictureTests.Raise(r, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 20, 100, 0));
+            return (ContextMenuStrip)typeof(Ribbon).GetField("_contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r);
+        }
+
+        internal static void Click(ContextMenuStrip menu, string text)
+        {
+            RibbonPictureTests.Raise(menu, "OnItemClicked",
+                new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text)));
+        }
+
         [Fact]
         public void BackgroundItemsSetSchemeColourWhitePictureAndChosenColour()
         {
@@ -22,11 +37,9 @@ namespace GreenRibbon2.Tests
                 using (Fixture.ShowMainForm())
                 {
                     Ribbon r = RibbonPanel.RightRibbon;
-                    RibbonPictureTests.Raise(r, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 20, 100, 0));
-                    ContextMenuStrip menu = (ContextMenuStrip)typeof(Ribbon).GetField("_contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r);
+                    ContextMenuStrip menu = OpenContextMenu(r);
                     Assert.True(menu.Visible);
-                    Action<string> click = text => RibbonPictureTests.Raise(menu, "OnItemClicked",
-                        new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text)));
+                    Action<string> click = text => Click(menu, text);
 
                     click(StringRes.Ribbon_ContextMenu_Backgrounds);
                     Assert.Equal(0, r.UndoItemsCount);

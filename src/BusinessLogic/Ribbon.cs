@@ -49,6 +49,7 @@ namespace GreenRibbon2.BusinessLogic
         private bool _printBackground = true;
         private bool _printMirror;
         private bool _printPageSeparator;
+        private int _printTopMost;
         private string _backgroundImageFilename;
         private Bitmap _backgroundImage;
         private TextboxShadowPrintMode _textboxShadowPrintMode;
@@ -475,8 +476,13 @@ namespace GreenRibbon2.BusinessLogic
             _isDirty = false;
             _elements.Clear();
             // Alle Elemente löschen
+            // Disposing a control takes it out of Controls, and an element takes its tool bar along.
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             this.Controls.Clear();
             _backgroundImageFilename = "";
+            if (_backgroundImage != null)
+                _backgroundImage.Dispose();
             _backgroundImage = null;
             this.BackColor = Color.White;
             this.Redraw();
@@ -557,11 +563,11 @@ namespace GreenRibbon2.BusinessLogic
                         _backgroundImage = null;
                     }
 
+                    int topMost = 0;
                     try
                     {
                         int ribbonWidth = _design.mmWidth;
                         int ribbonHeight = _design.mmHeight;
-                        int topMost = 0;
                         // With a reduced page height the elements are shifted up by the topmost
                         // element's mm position, so the page starts at the first element. Example:
                         // mmHeight 1000 and topmost 200 give a 800 mm page, and every element
@@ -572,6 +578,7 @@ namespace GreenRibbon2.BusinessLogic
                             ribbonHeight = _design.mmHeight - topMost;
                             _elements.MoveAll(-topMost);
                         }
+                        _printTopMost = topMost;
                         PrintDocument doc = _pm.PreparePrintDoc(ribbonWidth, ribbonHeight);
 
                         // PaperSize.Width is in hundredths of an inch, so /10 * 2.54 gives mm.
@@ -614,10 +621,6 @@ namespace GreenRibbon2.BusinessLogic
                             else
                                 ShowPrintPreviewDialog(doc);
                         }
-                        // This undoes the earlier MoveAll(-topMost). It runs only when no
-                        // exception occurs; topMost stays 0 when the height was not reduced, so
-                        // the call then moves nothing.
-                        _elements.MoveAll(topMost);
                     }
                     catch (Exception ex)
                     {
@@ -633,6 +636,9 @@ namespace GreenRibbon2.BusinessLogic
                         _isPrinting = false;
                         this.BackColor = tempBackColor;
                         this._backgroundImage = tempBackImage;
+                        // This undoes the earlier MoveAll(-topMost), after an error too; topMost
+                        // stays 0 when the height was not reduced, so the call then moves nothing.
+                        _elements.MoveAll(topMost);
                     }
                 }
                 else
@@ -662,6 +668,7 @@ namespace GreenRibbon2.BusinessLogic
             PrintPreviewDialog1.Height = this.ParentForm.Height;
             PrintPreviewDialog1.Document = doc;
             PrintPreviewDialog1.ShowDialog();
+            PrintPreviewDialog1.Dispose();
             _isPrintPreview = false;
         }
         
@@ -683,8 +690,10 @@ namespace GreenRibbon2.BusinessLogic
                 // unit of PageBounds. Example: 5 mm gives about 19.7.
                 float offset = Config.Instance.LeftOffset / 0.254f;
                 // The ribbon is placed against the bottom edge of the page: the top is the page
-                // height minus the ribbon height.
-                int rTop = Utils.ToInt(e.PageBounds.Height - this.Design.pxHeight, false);
+                // height minus the ribbon height. On a reduced page the strip that the shift up
+                // has emptied at the ribbon's end hangs below the page, so the first element
+                // starts the page.
+                int rTop = Utils.ToInt(e.PageBounds.Height - this.Design.pxHeight + _printTopMost / 0.254, false);
                 int rWidth = Convert.ToInt32(this.Design.pxWidth);
                 int rHeight = Convert.ToInt32(this.Design.pxHeight);
                 int rLeft = 0;
@@ -706,8 +715,9 @@ namespace GreenRibbon2.BusinessLogic
 
                 if (_isPrintPreview)
                 {
-                    e.Graphics.FillRectangle(new TextureBrush(ImageResources.pagebg, WrapMode.Tile), e.PageBounds);
-                    e.Graphics.FillRectangle(new SolidBrush(Color.White), rect);
+                    using (TextureBrush pageBrush = new TextureBrush(ImageResources.pagebg, WrapMode.Tile))
+                        e.Graphics.FillRectangle(pageBrush, e.PageBounds);
+                    e.Graphics.FillRectangle(Brushes.White, rect);
                 }
 
                 // Druck-Modus
@@ -792,6 +802,8 @@ namespace GreenRibbon2.BusinessLogic
                 {
                     // The menu is built again on every right-click, so it reflects the current
                     // edition state.
+                    if (_contextMenu != null)
+                        _contextMenu.Dispose();
                     InitContextMenu();
                     if (_contextMenu != null)
                         _contextMenu.Show(this.PointToScreen(e.Location));
@@ -1146,6 +1158,7 @@ namespace GreenRibbon2.BusinessLogic
                         {
                             Elements.Remove(rt);
                             this.Controls.Remove(item);
+                            item.Dispose();
                             removed = true;
                             break;
                         }
@@ -1181,7 +1194,7 @@ namespace GreenRibbon2.BusinessLogic
         private void PaintTestpage(Graphics g)
         {
             float pad = 10f * ScreenRatio;
-            Pen pen = new Pen(new SolidBrush(Color.Gray));
+            Pen pen = new Pen(Color.Gray);
             pen.DashStyle = DashStyle.Dot;
 
             Font font = new Font("Arial", 5f * ScreenRatio, GraphicsUnit.Pixel);
@@ -1206,7 +1219,7 @@ namespace GreenRibbon2.BusinessLogic
             for (int i = 0; i <= y; i++)
             {
                 g.DrawLine(pen, this.Width / 2f - pad, i * distY, this.Width / 2f + pad, i * distY);
-                g.DrawString(Convert.ToInt16((i * _design.mmHeight / y) / 10).ToString(), font, new SolidBrush(Color.Gray), this.Width / 2, (i * distY) + 4, format);
+                g.DrawString(Convert.ToInt16((i * _design.mmHeight / y) / 10).ToString(), font, Brushes.Gray, this.Width / 2, (i * distY) + 4, format);
             }
 
             // Horizontale
@@ -1216,7 +1229,7 @@ namespace GreenRibbon2.BusinessLogic
             for (int i = 0; i <= x; i++)
             {
                 g.DrawLine(pen, i * distX, this.Height / 2f - pad, i * distX, this.Height / 2f + pad);
-                g.DrawString(Convert.ToInt16(i * _design.mmWidth / x / 10).ToString(), font, new SolidBrush(Color.Gray), (i * distX) - 2, this.Height / 2, format);
+                g.DrawString(Convert.ToInt16(i * _design.mmWidth / x / 10).ToString(), font, Brushes.Gray, (i * distX) - 2, this.Height / 2, format);
             }
 
             // Infos
@@ -1234,9 +1247,12 @@ namespace GreenRibbon2.BusinessLogic
                         Design.mmHeight, Design.mmWidth, _pm.PrinterSettings.DefaultPageSettings.PaperSource.SourceName,
                         Config.Instance.LeftOffset, ((_pm.MarginlessPrintingSupported && !_pm.PrintableAreaFits) ? StringRes.Yes : StringRes.No).ToString());
                     SizeF sf = g.MeasureString(info, font);
-                    g.FillRectangle(new SolidBrush(Color.White), new RectangleF(pad, this.Height - sf.Height - pad, sf.Width + pad, sf.Height));
-                    g.DrawString(info, font, new SolidBrush(Color.Black), pad, this.Height - sf.Height - pad);
+                    g.FillRectangle(Brushes.White, new RectangleF(pad, this.Height - sf.Height - pad, sf.Width + pad, sf.Height));
+                    g.DrawString(info, font, Brushes.Black, pad, this.Height - sf.Height - pad);
                 }
+            pen.Dispose();
+            font.Dispose();
+            format.Dispose();
         }
 
         private void PaintDemoWaterprint(Graphics g)
@@ -1289,7 +1305,7 @@ namespace GreenRibbon2.BusinessLogic
             format.FormatFlags = StringFormatFlags.NoWrap;
 
             bitmap.MeasureString(StringRes.HierKlicken, font);
-            bitmap.DrawString(StringRes.HierKlicken, font, new SolidBrush(Color.Silver), new Rectangle(0, 0, paintArea.Width, paintArea.Height), format);
+            bitmap.DrawString(StringRes.HierKlicken, font, Brushes.Silver, new Rectangle(0, 0, paintArea.Width, paintArea.Height), format);
 
             if (Design.IsVertical)
                 bitmapSource.RotateFlip(RotateFlipType.Rotate270FlipNone);
@@ -1298,6 +1314,7 @@ namespace GreenRibbon2.BusinessLogic
             bitmapSource.Dispose(); bitmapSource = null;
             bitmap.Dispose(); bitmap = null;
             font.Dispose(); font = null;
+            format.Dispose();
         }
         #endregion
     }

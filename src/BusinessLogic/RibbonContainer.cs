@@ -26,12 +26,13 @@ namespace GreenRibbon2.BusinessLogic
             this.Init();
             this._design = design;
             this._myRibbonPanel = ribbonPanel;
+            // Set before the ribbon is added, so the narrower demo ruler chosen there stays.
+            this.RulerWidth = 0x10;
             this._ribbon = new Ribbon(this._design, this);
             base.Controls.Add(this._ribbon);
             this.BorderStyle = BorderStyle.FixedSingle;
             base.DoubleBuffered = true;
             base.ResizeRedraw = true;
-            this.RulerWidth = 0x10;
         }
 
         public void Clear()
@@ -130,8 +131,8 @@ namespace GreenRibbon2.BusinessLogic
                 Alignment = StringAlignment.Far
             };
             Rectangle rect = new Rectangle(0, 0, this.RulerWidth, this.Height);
-            g.FillRectangle(new SolidBrush(Color.LightGray), rect);
-            g.DrawLine(new Pen(Color.DarkGray), (float) (this.RulerWidth - 1), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Height);
+            g.FillRectangle(Brushes.LightGray, rect);
+            g.DrawLine(Pens.DarkGray, (float) (this.RulerWidth - 1), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Height);
             // Designs of 36 mm or less on an axis get a ruler strip but no ticks.
             if (this._design.mmHeight > 0x24)
             {
@@ -142,27 +143,28 @@ namespace GreenRibbon2.BusinessLogic
                 float num3 = (this.Height - this.RulerWidth) / num2;
                 for (int i = 0; i <= num2; i++)
                 {
-                    g.DrawLine(new Pen(Color.DarkGray), (float) 0f, (float) (this.RulerWidth + (i * num3)), (float) this.RulerWidth, (float) (this.RulerWidth + (i * num3)));
+                    g.DrawLine(Pens.DarkGray, (float) 0f, (float) (this.RulerWidth + (i * num3)), (float) this.RulerWidth, (float) (this.RulerWidth + (i * num3)));
                     // The label is the tick's position in cm. Example: i=11 of 22 on 800 mm gives
                     // 11*800/22/10 = 40.
-                    g.DrawString(Convert.ToInt16((float) ((((i * this._design.mmHeight) / num2) / 10f))).ToString(), font, new SolidBrush(Color.Gray), (float) (this.RulerWidth - 2), (float) ((i * num3) + 4), format);
+                    g.DrawString(Convert.ToInt16((float) ((((i * this._design.mmHeight) / num2) / 10f))).ToString(), font, Brushes.Gray, (float) (this.RulerWidth - 2), (float) ((i * num3) + 4), format);
                 }
             }
             rect = new Rectangle(0, 0, this.Width, this.RulerWidth);
-            g.FillRectangle(new SolidBrush(Color.LightGray), rect);
-            g.DrawLine(new Pen(Color.DarkGray), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Width, (float) (this.RulerWidth - 1));
+            g.FillRectangle(Brushes.LightGray, rect);
+            g.DrawLine(Pens.DarkGray, (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Width, (float) (this.RulerWidth - 1));
             if (this._design.mmWidth > 0x24)
             {
                 float num5 = this._design.mmWidth / 0x24;
                 float num6 = (this.Width - this.RulerWidth) / num5;
                 for (int j = 0; j <= num5; j++)
                 {
-                    g.DrawLine(new Pen(Color.DarkGray), (float) (this.RulerWidth + (j * num6)), (float) 0f, (float) (this.RulerWidth + (j * num6)), (float) this.RulerWidth);
-                    g.DrawString(Convert.ToInt16((float) ((((j * this._design.mmWidth) / num5) / 10f))).ToString(), font, new SolidBrush(Color.Gray), (float) ((this.RulerWidth + (j * num6)) - 2f), (float) 2f, format);
+                    g.DrawLine(Pens.DarkGray, (float) (this.RulerWidth + (j * num6)), (float) 0f, (float) (this.RulerWidth + (j * num6)), (float) this.RulerWidth);
+                    g.DrawString(Convert.ToInt16((float) ((((j * this._design.mmWidth) / num5) / 10f))).ToString(), font, Brushes.Gray, (float) ((this.RulerWidth + (j * num6)) - 2f), (float) 2f, format);
                 }
             }
             font.Dispose();
             font = null;
+            format.Dispose();
         }
 
         public Ribbon Ribbon

@@ -25,7 +25,7 @@ namespace GreenRibbon2.BusinessLogic
         public RibbonDesign()
         {
             this.Init();
-            this.RenameOldDesignFiles();
+            RenameOldDesignFiles();
         }
 
         private void Init()
@@ -48,6 +48,8 @@ namespace GreenRibbon2.BusinessLogic
         /// </summary>
         public static List<RibbonDesign> GetDesigns()
         {
+            // A legacy file is moved first, so the first read already finds it.
+            RenameOldDesignFiles();
             List<RibbonDesign> list = new List<RibbonDesign>();
             if (File.Exists(DESIGNS_FILE))
             {
@@ -110,7 +112,7 @@ namespace GreenRibbon2.BusinessLogic
         /// Moves the first legacy file found to the current name, only if no current file exists.
         /// The second check repeats the existence test so an earlier move is not overwritten.
         /// </summary>
-        private void RenameOldDesignFiles()
+        private static void RenameOldDesignFiles()
         {
             if (!File.Exists(DESIGNS_FILE))
             {

@@ -93,6 +93,7 @@ namespace GreenRibbon2.BusinessLogic
 
         /// <summary>
         /// Mouse-up is handled only while the toolbar is hidden, but the ribbon is always redrawn.
+        /// When the click before it has just shown the toolbar, only the press's undo step goes.
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
@@ -120,6 +121,10 @@ namespace GreenRibbon2.BusinessLogic
                 this.Cursor = Cursors.Default;
                 base.Capture = false;
                 base.OnMouseUp(e);
+            }
+            else
+            {
+                this._undoManager.RemoveLast();
             }
             this.MyRibbon.Redraw();
         }
@@ -266,6 +271,7 @@ namespace GreenRibbon2.BusinessLogic
             {
                 brush = new SolidBrush(Color.FromArgb(0x4b, 190, 190, 200));
                 g.FillRectangle(brush, this.Bounds);
+                brush.Dispose();
             }
             if (Config.Instance.Debug)
             {
@@ -275,7 +281,8 @@ namespace GreenRibbon2.BusinessLogic
             // The container scopes the element transform so the selection frame and pin icon are
             // drawn untransformed.
             GraphicsContainer container = g.BeginContainer();
-            g.Transform = this.Transform();
+            using (Matrix transform = this.Transform())
+                g.Transform = transform;
             this.DrawElement(g);
             if (Config.Instance.Debug)
             {
@@ -321,9 +328,12 @@ namespace GreenRibbon2.BusinessLogic
             // Path point types 0=start and 1=line describe the box as a polygon, so GetBounds
             // returns the transformed extent.
             byte[] types = new byte[] { 0, 1, 1, 1 };
-            GraphicsPath path = new GraphicsPath(points, types);
-            path.Transform(this.Transform());
-            return path.GetBounds();
+            using (GraphicsPath path = new GraphicsPath(points, types))
+            using (Matrix transform = this.Transform())
+            {
+                path.Transform(transform);
+                return path.GetBounds();
+            }
         }
 
         /// <summary>
@@ -347,7 +357,8 @@ namespace GreenRibbon2.BusinessLogic
                 Pen pen;
                 if (this._activated)
                 {
-                    pen = new Pen(new HatchBrush(HatchStyle.Percent50, Color.Black, Color.White), 3f);
+                    using (HatchBrush hatch = new HatchBrush(HatchStyle.Percent50, Color.Black, Color.White))
+                        pen = new Pen(hatch, 3f);
                 }
                 else
                 {

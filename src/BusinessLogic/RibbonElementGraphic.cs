@@ -126,7 +126,16 @@ namespace GreenRibbon2.BusinessLogic
 				{
 					// Decoding from the in-memory copy keeps the picture file itself free of any
 					// lock.
-					_img = Image.FromStream(new MemoryStream(_imageBuffer));
+					try
+					{
+						_img = Image.FromStream(new MemoryStream(_imageBuffer));
+					}
+					catch (ArgumentException)
+					{
+						// A file that is no picture is shown like a missing one.
+						_imageBuffer = null;
+						return new SizeF(Width,50);
+					}
 				}
 
 				_drawRect = this.CalculateDrawRect(_img.Size);
@@ -166,6 +175,7 @@ namespace GreenRibbon2.BusinessLogic
 					GraphicsUnit.Pixel,					
 					ia
 					);
+				ia.Dispose();
 
 				// The image is released after each draw, and InitElement decodes it again from the
 				// buffer before the next draw.
@@ -177,10 +187,9 @@ namespace GreenRibbon2.BusinessLogic
 				// The missing-file message appears on screen only, never on a printout.
 				if (!this.MyRibbon.IsPrinting)
 				{
-					// Rotation and zoom are reset so the message reads level and the placeholder
-					// keeps its default scale.
-					this.Rotation = 0;
-					this.ZoomFactor = 1;
+					// The message is drawn untransformed so it reads level; the element keeps its
+					// rotation and zoom for when the picture is back.
+					g.ResetTransform();
 
 					g.DrawString(
 						StringRes.RibbonElemGraphic_File + " '"+ System.IO.Path.GetFileName(FileName) + "'",
@@ -377,7 +386,7 @@ namespace GreenRibbon2.BusinessLogic
 
 		private void RibbonElementGraphic_Grow10Click(object sender, EventArgs e)
 		{
-			// No undo snapshot is taken here, unlike the other handlers.
+			_undoManager.Add();
 			this.MyRibbon.IsDirty = true;
 
 			// The cap of 5 is checked before the step, so the zoom can end up slightly above 5.

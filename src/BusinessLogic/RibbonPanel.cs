@@ -179,14 +179,15 @@ namespace GreenRibbon2.BusinessLogic
             // Remembered so Resize can restore this position after the layout pass resets the
             // scroll bars.
             lastScrollPosRight = _rightPanel.VerticalScroll.Value;
-            // When sync is on, scrolling one half drags the other half along, but only the side
-            // that was scrolled updates its remembered position.
+            // When sync is on, scrolling one half drags the other half along, and the other half
+            // remembers its new position too.
             if (Config.Instance.RibbonViewScrollSync)
             {
                 // Assigned twice on purpose in several places in this class; the pattern is kept
                 // consistently, so removing the second write changes how the scroll value settles.
                 _leftPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Value;
                 _leftPanel.VerticalScroll.Value = _rightPanel.VerticalScroll.Value;
+                lastScrollPosLeft = _leftPanel.VerticalScroll.Value;
             }            
         }
 
@@ -202,6 +203,7 @@ namespace GreenRibbon2.BusinessLogic
             {
                 _rightPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Value;
                 _rightPanel.VerticalScroll.Value = _leftPanel.VerticalScroll.Value;
+                lastScrollPosRight = _rightPanel.VerticalScroll.Value;
             }
         }
 

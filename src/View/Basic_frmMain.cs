@@ -127,12 +127,13 @@ namespace GreenRibbon2.View
 	 	private
         void FrmMainFormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled only when the user picks Cancel in the unsaved-changes prompt.
+            // Closing is cancelled only when the user picks Cancel in the unsaved-changes prompt,
+            // or cancels the saving that Yes starts.
             e.Cancel = !HandleDirty();
 
-            // Bounds are stored only for a normal window, so a maximized session keeps the last
-            // normal size for the next start.
-            if (this.WindowState != FormWindowState.Maximized)
+            // Bounds are stored only for a normal window, so a maximized or minimized session keeps
+            // the last normal bounds for the next start.
+            if (this.WindowState == FormWindowState.Normal)
             {
                 Config.Instance.Left = this.Left;
                 Config.Instance.Top = this.Top;
@@ -144,7 +145,8 @@ namespace GreenRibbon2.View
 
 
         /// <summary>
-        /// Returns false only on Cancel; Yes saves first, No discards the changes.
+        /// Returns false on Cancel, and when the saving that Yes starts is cancelled; Yes saves
+        /// first, No discards the changes.
         /// </summary>
         bool HandleDirty()
 		{
@@ -156,7 +158,11 @@ namespace GreenRibbon2.View
                     return false;
 
 				if (result == DialogResult.Yes)
+				{
 					BtnSaveClick(this, null);
+					// A cancelled Save As leaves the changes unsaved.
+					return !RibbonPanel.IsDirty;
+				}
 			}
 				
 			return true;

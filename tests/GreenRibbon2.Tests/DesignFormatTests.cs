@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 using GreenRibbon2.BusinessLogic;
@@ -39,6 +41,44 @@ namespace GreenRibbon2.Tests
             finally
             {
                 File.WriteAllBytes(RibbonDesign.DESIGNS_FILE, designs);
+            }
+        }
+
+        [Fact]
+        public void OnlyALegacyDesignsFileIsReadAtTheFirstCall()
+        {
+            string legacy = (string)typeof(RibbonDesign).GetField("OLD_DESIGNS_FILE1", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] designs = File.ReadAllBytes(RibbonDesign.DESIGNS_FILE);
+            try
+            {
+                File.WriteAllText(legacy, "Alte Schleife;900;150;10;10;25;50\n");
+                File.Delete(RibbonDesign.DESIGNS_FILE);
+                RibbonDesign first = RibbonDesign.GetDesigns()[0];
+                Assert.Equal(new object[] { "Alte Schleife", 900, 150 }, new object[] { first.Description, first.mmHeight, first.mmWidth });
+                Assert.False(File.Exists(legacy));
+            }
+            finally
+            {
+                File.Delete(legacy);
+                File.WriteAllBytes(RibbonDesign.DESIGNS_FILE, designs);
+            }
+        }
+
+        [Fact]
+        public void PreviewRulersEndWhereTheRibbonStarts()
+        {
+            using (RibbonViewPanel preview = new RibbonViewPanel())
+            {
+                preview.Size = new Size(200, 400);
+                Control container = preview.Controls[0];
+                Ribbon ribbon = ((RibbonContainer)container).Ribbon;
+                using (Bitmap bmp = new Bitmap(container.Width, container.Height))
+                {
+                    container.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                    // The ruler's dark edge runs just above and just left of the ribbon.
+                    Assert.Equal(Color.DarkGray.ToArgb(), bmp.GetPixel(ribbon.Left + 2, ribbon.Top - 1).ToArgb());
+                    Assert.Equal(Color.DarkGray.ToArgb(), bmp.GetPixel(ribbon.Left - 1, container.Height / 2).ToArgb());
+                }
             }
         }
     }

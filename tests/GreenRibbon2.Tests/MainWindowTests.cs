@@ -86,6 +86,9 @@ namespace GreenRibbon2.Tests
                     MiddleBarTests.Key(form, Keys.Control | Keys.N);
                     Assert.NotNull(saveTitle);
                     Assert.NotEqual(StringRes.MainForm_RibbonChanged, saveTitle);
+                    // Save As was cancelled, so nothing is saved and New does not go on.
+                    Assert.Equal(1, l.Elements.Count);
+                    Assert.True(RibbonPanel.IsDirty);
 
                     MakeDirty();
                     Fixture.Answer(DialogResult.No);

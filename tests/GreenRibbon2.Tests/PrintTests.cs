@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -40,9 +41,10 @@ namespace GreenRibbon2.Tests
         }
 
         /// <summary>
-        /// Waits for the one new PDF cups-pdf writes, deletes it and returns its pdfinfo lines.
+        /// Waits for the one new PDF cups-pdf writes, deletes it and returns its pdfinfo lines;
+        /// with png, its page is first rendered to that file.
         /// </summary>
-        static string[] TakePdf(string[] before)
+        static string[] TakePdf(string[] before, string png = null)
         {
             for (int i = 0; i < 300; i++, Thread.Sleep(100))
             {
@@ -50,6 +52,8 @@ namespace GreenRibbon2.Tests
                 if (pdfs.Length == 1 && Run("lpstat", "-o PDF").Trim() == "")
                 {
                     string info = Run("pdfinfo", "\"" + pdfs[0] + "\"");
+                    if (png != null)
+                        Run("pdftoppm", "-r 20 -png -singlefile \"" + pdfs[0] + "\" \"" + png.Substring(0, png.Length - 4) + "\"");
                     File.Delete(pdfs[0]);
                     return info.Split('\n');
                 }
@@ -122,6 +126,9 @@ namespace GreenRibbon2.Tests
                 lower.Text = "Unten";
                 upper.Top = r.Height / 4;
                 lower.Top = r.Height / 2;
+                RibbonElementGraphic picture = r.AddGraphicElement();
+                picture.FileName = RibbonPictureTests.NewPicture();
+                picture.Top = r.Height / 4 + 10;
                 int[] mm = { upper.mmPositionTop, lower.mmPositionTop };
                 int[] onPage = null;
                 int pageHeight = 0;
@@ -137,6 +144,57 @@ namespace GreenRibbon2.Tests
                 Assert.InRange(onPage[1], mm[1] - mm[0] - 1, mm[1] - mm[0] + 1);
                 Assert.Equal(Utils.ToInt((r.Design.mmHeight - mm[0]) / 0.254, false), pageHeight);
                 Assert.Equal(mm, new[] { upper.mmPositionTop, lower.mmPositionTop });
+
+                // The printed page starts with the elements: the blue picture is on it.
+                string png = Path.Combine(Path.GetTempPath(), "seite-" + Guid.NewGuid().ToString("N") + ".png");
+                try
+                {
+                    string[] before = Pdfs();
+                    Print(r, "PDF", false, true);
+                    TakePdf(before, png);
+                    using (Bitmap page = new Bitmap(png))
+                        Assert.Contains(Enumerable.Range(0, page.Width * page.Height).Select(i => page.GetPixel(i % page.Width, i / page.Width)),
+                            c => c.B > 200 && c.R < 60 && c.G < 60);
+                }
+                finally
+                {
+                    File.Delete(png);
+                    File.Delete(picture.FileName);
+                }
+
+                // A print that fails on the page puts the elements back all the same.
+                FailingText failing = new FailingText(r);
+                r.Controls.Add(failing);
+                r.Elements.Add(failing);
+                failing.Top = r.Height / 3;
+                int failingMm = failing.mmPositionTop;
+                Fixture.Answer(DialogResult.OK);
+                Print(r, "PDF", false, true);
+                Assert.Equal(mm, new[] { upper.mmPositionTop, lower.mmPositionTop });
+                Assert.Equal(failingMm, failing.mmPositionTop);
+            }
+        }
+
+        /// <summary>
+        /// A text whose first drawing while printing throws, as a failing printer would.
+        /// </summary>
+        private class FailingText : RibbonElementText
+        {
+            private bool _failed;
+
+            public FailingText(Ribbon r) : base(r)
+            {
+                Text = "Fehler";
+            }
+
+            protected override void DrawElement(Graphics g)
+            {
+                if (MyRibbon.IsPrinting && !_failed)
+                {
+                    _failed = true;
+                    throw new InvalidOperationException("Druckfehler");
+                }
+                base.DrawElement(g);
             }
         }
     }

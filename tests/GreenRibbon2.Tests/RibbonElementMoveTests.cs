@@ -25,6 +25,14 @@ namespace GreenRibbon2.Tests
                     Assert.True(r.IsDirty);
                     Assert.Equal(1, r.UndoItemsCount);
 
+                    // A plain click shows the tool bar (Mono raises Click before MouseUp) and
+                    // leaves no undo step.
+                    RibbonPictureTests.Raise(e, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    RibbonPictureTests.Raise(e, "OnClick", EventArgs.Empty);
+                    RibbonPictureTests.Raise(e, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.True(e.ContextToolbar.Visible);
+                    Assert.Equal(1, r.UndoItemsCount);
+
                     RibbonPictureTests.Raise(e, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Down));
                     RibbonPictureTests.Raise(e, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.Up));
                     Assert.Equal(136, e.Top);

@@ -89,9 +89,11 @@ namespace GreenRibbon2.Tests
                 Assert.Equal(0f, g.mmHorizontalAlignment);
                 click(StringRes.Toolbar_ShrinkGraphic);
                 Assert.Equal(0.4, g.ZoomFactor, 4);
+                int steps = r.UndoItemsCount;
                 click(StringRes.Toolbar_GrowGraphic);
                 key(Keys.Add);
                 Assert.Equal(0.6, g.ZoomFactor, 4);
+                Assert.Equal(steps + 2, r.UndoItemsCount);
                 key(Keys.Subtract);
                 Assert.Equal(0.5, g.ZoomFactor, 4);
                 click(StringRes.Toolbar_RotateRightGraphic);
@@ -123,6 +125,15 @@ namespace GreenRibbon2.Tests
                     RibbonElementGraphic g = r.AddGraphicElement();
                     g.FileName = file;
                     g.Top = 150;
+                    g.Rotation = 30;
+                    g.ZoomFactor = 2;
+                    Assert.True(RedPixels(r, g) > 20);
+                    // The note does not take the picture's own rotation and zoom away.
+                    Assert.Equal(30, g.Rotation);
+                    Assert.Equal(2f, g.ZoomFactor);
+
+                    // A file that is no picture shows the same note.
+                    File.WriteAllText(file, "kein Bild");
                     Assert.True(RedPixels(r, g) > 20);
 
                     using (Bitmap bmp = new Bitmap(60, 40))

@@ -35,8 +35,8 @@ namespace GreenRibbon2.BusinessLogic.Controls
         }
 
         /// <summary>
-        /// Adds the bar to the element's ribbon if it has no parent (again after Ribbon.Clear),
-        /// places it and brings it to the front.
+        /// Adds the bar to the element's ribbon if it has no parent yet, places it and brings it
+        /// to the front.
         /// </summary>
         public new void Show()
         {

@@ -141,11 +141,11 @@ namespace GreenRibbon2.BusinessLogic
                 {
                     this.Cursor = Cursors.Hand;
                 }
-                Point point = base.PointToScreen(e.Location);
-                Point point2 = base.PointToScreen(this._clickMousePos);
+                Point mousePos = base.PointToScreen(e.Location);
+                Point clickPos = base.PointToScreen(this._clickMousePos);
                 // A drag begins only after the pointer moves more than 2 px vertically. Elements
                 // move only up and down, never sideways.
-                if ((e.Button == MouseButtons.Left) && ((point.Y > (point2.Y + 2)) || (point.Y < (point2.Y - 2))))
+                if ((e.Button == MouseButtons.Left) && ((mousePos.Y > (clickPos.Y + 2)) || (mousePos.Y < (clickPos.Y - 2))))
                 {
                     this.MoveElement(e);
                     base.Capture = true;
@@ -174,8 +174,7 @@ namespace GreenRibbon2.BusinessLogic
             if (base.Parent != null)
             {
                 // The new Top keeps the grab point under the cursor, in parent coordinates.
-                int num = base.Parent.PointToClient(base.PointToScreen(e.Location)).Y - this._clickMousePos.Y;
-                this.Top = num;
+                this.Top = base.Parent.PointToClient(base.PointToScreen(e.Location)).Y - this._clickMousePos.Y;
                 this._wasMouseMove = true;
             }
             this.MyRibbon.Redraw();
@@ -183,7 +182,7 @@ namespace GreenRibbon2.BusinessLogic
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            int num;
+            int step;
             if (!e.Control)
             {
                 this.ContextToolbar.Hide();
@@ -192,22 +191,22 @@ namespace GreenRibbon2.BusinessLogic
             // Ctrl+Up/Down nudges by 1 px and Alt by 5 px. Alt wins when both are held.
             if (e.Alt || e.Control)
             {
-                num = 5;
+                step = 5;
                 if (e.Control)
                 {
-                    num = 1;
+                    step = 1;
                 }
                 if (e.Alt)
                 {
-                    num = 5;
+                    step = 5;
                 }
                 if (e.KeyCode == Keys.Up)
                 {
-                    this.Top -= num;
+                    this.Top -= step;
                 }
                 if (e.KeyCode == Keys.Down)
                 {
-                    this.Top += num;
+                    this.Top += step;
                 }
             }
             if (!e.SuppressKeyPress)
@@ -260,8 +259,8 @@ namespace GreenRibbon2.BusinessLogic
         {
             Brush brush;
             this._elementSize = this.InitElement(g);
-            float num = (this.Left + (this.mmHorizontalAlignment * this.MyRibbon.ScreenRatio)) + (this.Width / 2) - (this._elementSize.Width / 2f);
-            this._myBox = new RectangleF(num, (float) this.Top, this._elementSize.Width, this._elementSize.Height);
+            float left = (this.Left + (this.mmHorizontalAlignment * this.MyRibbon.ScreenRatio)) + (this.Width / 2) - (this._elementSize.Width / 2f);
+            this._myBox = new RectangleF(left, this.Top, this._elementSize.Width, this._elementSize.Height);
             this._boundingBox = this.GetBoundingBox(this._myBox);
             // Shifts the bounds so their top edge is at Top, then moves the box down by half the
             // height growth so the transformed box stays centred inside.
@@ -269,7 +268,7 @@ namespace GreenRibbon2.BusinessLogic
             this._myBox.Offset(new PointF(0f, (this._boundingBox.Height - this._myBox.Height) / 2f));
             if (this._mouseInside)
             {
-                brush = new SolidBrush(Color.FromArgb(0x4b, 190, 190, 200));
+                brush = new SolidBrush(Color.FromArgb(75, 190, 190, 200));
                 g.FillRectangle(brush, this.Bounds);
                 brush.Dispose();
             }
@@ -295,25 +294,25 @@ namespace GreenRibbon2.BusinessLogic
             this.Height = (int) this.BoundingBox.Height;
             if ((!this.MyRibbon.IsPrinting && !base.DesignMode) && (this.Pinned && (this.Width > 3)) && (this.Height > 3))
             {
-                g.DrawImage(ImageResources.pin_small, (float) this.Left, this._myBox.Top);
+                g.DrawImage(ImageResources.pin_small, this.Left, this._myBox.Top);
             }
         }
 
         /// <summary>
         /// Moves the box centre to the origin, scales, rotates, shears vertically, then moves back.
-        /// num/num2 correct for the scale so the box top-left stays in place when the scale
+        /// offsetX/offsetY correct for the scale so the box top-left stays in place when the scale
         /// changes.
         /// </summary>
         private Matrix Transform()
         {
-            float num = this._myBox.Left - (this._myBox.Left * this._scalex);
-            float num2 = this._myBox.Top - (this._myBox.Top * this._scaley);
+            float offsetX = this._myBox.Left - (this._myBox.Left * this._scalex);
+            float offsetY = this._myBox.Top - (this._myBox.Top * this._scaley);
             Matrix matrix = new Matrix();
             matrix.Translate(this._myBox.Width / -2f, this._myBox.Height / -2f, MatrixOrder.Append);
             matrix.Scale(this._scalex, this._scaley, MatrixOrder.Append);
-            matrix.RotateAt((float) this._rotation, new PointF(this._myBox.Left - num, this._myBox.Top - num2), MatrixOrder.Append);
+            matrix.RotateAt(this._rotation, new PointF(this._myBox.Left - offsetX, this._myBox.Top - offsetY), MatrixOrder.Append);
             matrix.Shear(0f, this.VerticalShearFactor, MatrixOrder.Append);
-            matrix.Translate((this._myBox.Width / 2f) + num, (this._myBox.Height / 2f) + num2, MatrixOrder.Append);
+            matrix.Translate((this._myBox.Width / 2f) + offsetX, (this._myBox.Height / 2f) + offsetY, MatrixOrder.Append);
             return matrix;
         }
 
@@ -340,14 +339,13 @@ namespace GreenRibbon2.BusinessLogic
         /// Replaces 0 with 0.05 so a zero scale never makes the matrix singular. Negative values
         /// pass through and mirror.
         /// </summary>
-        private float SaveScaleValue(float value)
+        private float SafeScaleValue(float value)
         {
-            float num = value;
-            if (num == 0f)
+            if (value == 0f)
             {
-                num = 0.05f;
+                value = 0.05f;
             }
-            return num;
+            return value;
         }
 
         private void DrawSelectionFrame(Graphics g)
@@ -366,7 +364,7 @@ namespace GreenRibbon2.BusinessLogic
                     // drawn.
                     pen = new Pen(Color.Transparent, 3f);
                 }
-                g.DrawRectangle(pen, (float) this.Left, this.BoundingBox.Top, (float) this.Width, this.BoundingBox.Height);
+                g.DrawRectangle(pen, this.Left, this.BoundingBox.Top, this.Width, this.BoundingBox.Height);
                 pen.Dispose();
                 pen = null;
             }
@@ -406,7 +404,7 @@ namespace GreenRibbon2.BusinessLogic
             }
             set
             {
-                this._scalex = this.SaveScaleValue(value);
+                this._scalex = this.SafeScaleValue(value);
             }
         }
 
@@ -430,7 +428,7 @@ namespace GreenRibbon2.BusinessLogic
             }
             set
             {
-                this._scaley = this.SaveScaleValue(value);
+                this._scaley = this.SafeScaleValue(value);
             }
         }
 
@@ -443,7 +441,7 @@ namespace GreenRibbon2.BusinessLogic
             set
             {
                 // Rounded to one decimal, so shear moves in steps of 0.1.
-                this._verticalShearFactor = (float) Math.Round((double) value, 1);
+                this._verticalShearFactor = (float) Math.Round(value, 1);
             }
         }
 
@@ -467,8 +465,7 @@ namespace GreenRibbon2.BusinessLogic
         {
             get
             {
-                RectangleF ef = this.MyBox;
-                return new PointF(ef.Left + (this.MyBox.Width / 2f), this.MyBox.Top + (this.MyBox.Height / 2f));
+                return new PointF(this.MyBox.Left + (this.MyBox.Width / 2f), this.MyBox.Top + (this.MyBox.Height / 2f));
             }
         }
 
@@ -500,9 +497,9 @@ namespace GreenRibbon2.BusinessLogic
             }
             set
             {
-                if (value < (-1 * base.Height) + 20)
+                if (value < -base.Height + 20)
                 {
-                    value = (-1 * base.Height) + 20;
+                    value = -base.Height + 20;
                 }
                 base.Top = value;
                 if (this.MyRibbon != null)

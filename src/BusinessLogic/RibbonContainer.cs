@@ -18,7 +18,7 @@ namespace GreenRibbon2.BusinessLogic
         /// Thickness in pixels of both rulers; the ribbon child is offset by this amount on each
         /// axis.
         /// </summary>
-        private int RulerWidth = 0x10;
+        private int RulerWidth = 16;
         private float _zoomFactor = 1f;
 
         public RibbonContainer(RibbonDesign design, RibbonPanel ribbonPanel)
@@ -27,7 +27,7 @@ namespace GreenRibbon2.BusinessLogic
             this._design = design;
             this._myRibbonPanel = ribbonPanel;
             // Set before the ribbon is added, so the narrower demo ruler chosen there stays.
-            this.RulerWidth = 0x10;
+            this.RulerWidth = 16;
             this._ribbon = new Ribbon(this._design, this);
             base.Controls.Add(this._ribbon);
             this.BorderStyle = BorderStyle.FixedSingle;
@@ -49,32 +49,32 @@ namespace GreenRibbon2.BusinessLogic
         {
             this.SuspendLayout();
             parentRect.Inflate(-10, -10);
-            float num = (float) this._design.mmHeight / (float) this._design.mmWidth;
-            float num2 = (float) parentRect.Height / (float) parentRect.Width;
+            float ribbonRatio = (float) this._design.mmHeight / this._design.mmWidth;
+            float parentRatio = (float) parentRect.Height / parentRect.Width;
             // A parent flatter than the ribbon limits by height. Example: 800x200 mm gives ratio
             // 4; a 400x400 area has ratio 1 < 4, so Height=400 and Width=400/800*200=100.
-            if (num2 < num)
+            if (parentRatio < ribbonRatio)
             {
                 this.Height = parentRect.Height;
-                this.Width = Convert.ToInt32((float) (((float) parentRect.Height / (float) this._design.mmHeight) * this._design.mmWidth));
+                this.Width = Convert.ToInt32((float) parentRect.Height / this._design.mmHeight * this._design.mmWidth);
             }
             else
             {
-                this.Height = Convert.ToInt32((float) (((float) parentRect.Width / (float) this._design.mmWidth) * this._design.mmHeight));
+                this.Height = Convert.ToInt32((float) parentRect.Width / this._design.mmWidth * this._design.mmHeight);
                 this.Width = parentRect.Width;
             }
-            int num3 = Convert.ToInt32((float) (parentRect.Top + ((parentRect.Height - this.Height) / 2f)));
-            int num4 = Convert.ToInt32((float) (parentRect.Left + ((parentRect.Width - this.Width) / 2f)));
+            int top = Convert.ToInt32(parentRect.Top + ((parentRect.Height - this.Height) / 2f));
+            int left = Convert.ToInt32(parentRect.Left + ((parentRect.Width - this.Width) / 2f));
             // Negative offsets are clamped to 0 so the container never starts left of or above the
             // parent.
-            this.Top = (num3 > 0) ? num3 : 0;
-            this.Left = (num4 > 0) ? num4 : 0;
+            this.Top = (top > 0) ? top : 0;
+            this.Left = (left > 0) ? left : 0;
             // When zoomed, the fitted size is overridden to fill the width and the height grows
             // past the parent, so the container is expected to scroll vertically.
             if (this.ZoomFactor > 1f)
             {
                 this.Width = parentRect.Width - 10;
-                this.Height = Convert.ToInt32((float) (((float) (parentRect.Width - 10) / (float) this._design.mmWidth) * this._design.mmHeight));
+                this.Height = Convert.ToInt32((float) (parentRect.Width - 10) / this._design.mmWidth * this._design.mmHeight);
                 this.Left = 5;
             }
             this.ResumeLayout();
@@ -121,45 +121,45 @@ namespace GreenRibbon2.BusinessLogic
         /// </summary>
         private void DrawRuler(Graphics g)
         {
-            int num = 7;
+            int fontSize = 7;
             if (this._design.ViewMode == RibbonViewMode.DEMO)
             {
-                num = 5;
+                fontSize = 5;
             }
-            Font font = new Font("Arial Narrow", (float) num);
+            Font font = new Font("Arial Narrow", fontSize);
             StringFormat format = new StringFormat(StringFormatFlags.NoClip) {
                 Alignment = StringAlignment.Far
             };
             Rectangle rect = new Rectangle(0, 0, this.RulerWidth, this.Height);
             g.FillRectangle(Brushes.LightGray, rect);
-            g.DrawLine(Pens.DarkGray, (float) (this.RulerWidth - 1), (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Height);
+            g.DrawLine(Pens.DarkGray, this.RulerWidth - 1, this.RulerWidth, this.RulerWidth - 1, this.Height);
             // Designs of 36 mm or less on an axis get a ruler strip but no ticks.
-            if (this._design.mmHeight > 0x24)
+            if (this._design.mmHeight > 36)
             {
                 // Integer division happens before the float conversion, so the section count is
                 // whole. Example: 800 mm gives 800/36 = 22 sections, each (Height-RulerWidth)/22
                 // px.
-                float num2 = this._design.mmHeight / 0x24;
-                float num3 = (this.Height - this.RulerWidth) / num2;
-                for (int i = 0; i <= num2; i++)
+                float sections = this._design.mmHeight / 36;
+                float sectionHeight = (this.Height - this.RulerWidth) / sections;
+                for (int i = 0; i <= sections; i++)
                 {
-                    g.DrawLine(Pens.DarkGray, (float) 0f, (float) (this.RulerWidth + (i * num3)), (float) this.RulerWidth, (float) (this.RulerWidth + (i * num3)));
+                    g.DrawLine(Pens.DarkGray, 0f, this.RulerWidth + (i * sectionHeight), this.RulerWidth, this.RulerWidth + (i * sectionHeight));
                     // The label is the tick's position in cm. Example: i=11 of 22 on 800 mm gives
                     // 11*800/22/10 = 40.
-                    g.DrawString(Convert.ToInt16((float) ((((i * this._design.mmHeight) / num2) / 10f))).ToString(), font, Brushes.Gray, (float) (this.RulerWidth - 2), (float) ((i * num3) + 4), format);
+                    g.DrawString(Convert.ToInt16(i * this._design.mmHeight / sections / 10f).ToString(), font, Brushes.Gray, this.RulerWidth - 2, (i * sectionHeight) + 4, format);
                 }
             }
             rect = new Rectangle(0, 0, this.Width, this.RulerWidth);
             g.FillRectangle(Brushes.LightGray, rect);
-            g.DrawLine(Pens.DarkGray, (float) this.RulerWidth, (float) (this.RulerWidth - 1), (float) this.Width, (float) (this.RulerWidth - 1));
-            if (this._design.mmWidth > 0x24)
+            g.DrawLine(Pens.DarkGray, this.RulerWidth, this.RulerWidth - 1, this.Width, this.RulerWidth - 1);
+            if (this._design.mmWidth > 36)
             {
-                float num5 = this._design.mmWidth / 0x24;
-                float num6 = (this.Width - this.RulerWidth) / num5;
-                for (int j = 0; j <= num5; j++)
+                float sections = this._design.mmWidth / 36;
+                float sectionWidth = (this.Width - this.RulerWidth) / sections;
+                for (int j = 0; j <= sections; j++)
                 {
-                    g.DrawLine(Pens.DarkGray, (float) (this.RulerWidth + (j * num6)), (float) 0f, (float) (this.RulerWidth + (j * num6)), (float) this.RulerWidth);
-                    g.DrawString(Convert.ToInt16((float) ((((j * this._design.mmWidth) / num5) / 10f))).ToString(), font, Brushes.Gray, (float) ((this.RulerWidth + (j * num6)) - 2f), (float) 2f, format);
+                    g.DrawLine(Pens.DarkGray, this.RulerWidth + (j * sectionWidth), 0f, this.RulerWidth + (j * sectionWidth), this.RulerWidth);
+                    g.DrawString(Convert.ToInt16(j * this._design.mmWidth / sections / 10f).ToString(), font, Brushes.Gray, (this.RulerWidth + (j * sectionWidth)) - 2f, 2f, format);
                 }
             }
             font.Dispose();

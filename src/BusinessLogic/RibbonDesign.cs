@@ -55,27 +55,27 @@ namespace GreenRibbon2.BusinessLogic
             {
                 using (StreamReader reader = new StreamReader(DESIGNS_FILE, Encoding.Default))
                 {
-                    string str;
-                    while ((str = reader.ReadLine()) != null)
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
                     {
-                        if ((str.Length > 0) && !str.Trim().StartsWith("#"))
+                        if ((line.Length > 0) && !line.Trim().StartsWith("#"))
                         {
                             // Field order: description;height;width;left;right;top;bottom. A ';'
                             // inside a description adds a field and the line is dropped.
-                            string[] strArray = str.Split(new char[] { ';' });
-                            if (strArray.Length == 7)
+                            string[] fields = line.Split(';');
+                            if (fields.Length == 7)
                             {
-                                RibbonDesign item = new RibbonDesign();
-                                item.mmHeight = Convert.ToInt32(strArray[1]);
-                                item.mmWidth = Convert.ToInt32(strArray[2]);
-                                item.mmBorderLeft = Convert.ToInt32(strArray[3]);
-                                item.mmBorderRight = Convert.ToInt32(strArray[4]);
-                                item.mmBorderTop = Convert.ToInt32(strArray[5]);
-                                item.mmBorderBottom = Convert.ToInt32(strArray[6]);
-                                item.Description = strArray[0];
-                                item.IsVertical = false;
-                                item.ViewMode = RibbonViewMode.EDITABLE;
-                                list.Add(item);
+                                RibbonDesign design = new RibbonDesign();
+                                design.mmHeight = Convert.ToInt32(fields[1]);
+                                design.mmWidth = Convert.ToInt32(fields[2]);
+                                design.mmBorderLeft = Convert.ToInt32(fields[3]);
+                                design.mmBorderRight = Convert.ToInt32(fields[4]);
+                                design.mmBorderTop = Convert.ToInt32(fields[5]);
+                                design.mmBorderBottom = Convert.ToInt32(fields[6]);
+                                design.Description = fields[0];
+                                design.IsVertical = false;
+                                design.ViewMode = RibbonViewMode.EDITABLE;
+                                list.Add(design);
                             }
                         }
                     }
@@ -98,10 +98,8 @@ namespace GreenRibbon2.BusinessLogic
             {
                 foreach (RibbonDesign design in list)
                 {
-                    writer.WriteLine(string.Concat(new object[]{
-                        design.Description, ";", design.mmHeight, ";", design.mmWidth, ";", design.mmBorderLeft, ";", design.mmBorderRight, ";", design.mmBorderTop, ";", 
-                        design.mmBorderBottom
-                     }));
+                    writer.WriteLine(design.Description + ";" + design.mmHeight + ";" + design.mmWidth + ";" + design.mmBorderLeft + ";" + design.mmBorderRight + ";" + design.mmBorderTop + ";" +
+                        design.mmBorderBottom);
                 }
                 writer.Flush();
                 writer.Close();

@@ -509,7 +509,7 @@ namespace GreenRibbon2.BusinessLogic
             // size. Example: 150 px on a 300 px control with mmHeight 1000 gives 500 mm.
             int divisor = this.Height;
             if (divisor <= 0) divisor = 1;
-            return (int)Math.Round((float)topScreen * (float)Design.mmHeight / divisor);
+            return (int)Math.Round((float)topScreen * Design.mmHeight / divisor);
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace GreenRibbon2.BusinessLogic
             // gives 150 px.
             int divisor = Design.mmHeight;
             if (divisor <= 0) divisor = 1;
-            return (int)Math.Round((float)topMm * (float)this.Height / divisor);
+            return (int)Math.Round((float)topMm * this.Height / divisor);
         }
 
         /// <summary>
@@ -701,9 +701,9 @@ namespace GreenRibbon2.BusinessLogic
                 // Any PrintRibbonAlign value other than 0, 1 or -1 leaves rLeft at 0.
                 switch (Config.Instance.PrintRibbonAlign)
                 {
-                    case 0: rLeft = Convert.ToInt32(((float)e.PageBounds.Width / 2) - ((float)this.Design.pxWidth / 2) + offset); break; // Zentriert
+                    case 0: rLeft = Convert.ToInt32(((float)e.PageBounds.Width / 2) - (this.Design.pxWidth / 2) + offset); break; // Zentriert
                     case 1: rLeft = Convert.ToInt32(e.PageBounds.Left + offset); break; // Linksbündig
-                    case -1: rLeft = Convert.ToInt32((float)e.PageBounds.Width - (float)this.Design.pxWidth + offset); break; // Rechtsbündig
+                    case -1: rLeft = Convert.ToInt32(e.PageBounds.Width - this.Design.pxWidth + offset); break; // Rechtsbündig
                 }
 
                 Rectangle rect = new Rectangle(rLeft, rTop, rWidth, rHeight);
@@ -846,7 +846,7 @@ namespace GreenRibbon2.BusinessLogic
         /// </summary>
         void Ribbon_DragDrop(object sender, DragEventArgs e)
         {
-            Point screen = this.PointToClient(new Point(e.X, e.Y));
+            Point dropPoint = this.PointToClient(new Point(e.X, e.Y));
             if (e.Data.GetDataPresent(DataFormats.StringFormat))
             {
                 string data = (string)e.Data.GetData(DataFormats.StringFormat);
@@ -860,14 +860,14 @@ namespace GreenRibbon2.BusinessLogic
                     // null could come back if the limit was reached in between.
                     RibbonElementGraphic g = this.AddGraphicElement();
                     g.FileName = data;
-                    g.Top = screen.Y;
-                    g.mmPositionTop = this.ConvertScreen2Mm(screen.Y);
+                    g.Top = dropPoint.Y;
+                    g.mmPositionTop = this.ConvertScreen2Mm(dropPoint.Y);
                 }
                 else
                 {
                     RibbonElementText t = this.AddTextElement();
-                    t.Top = screen.Y;
-                    t.mmPositionTop = this.ConvertScreen2Mm(screen.Y);
+                    t.Top = dropPoint.Y;
+                    t.mmPositionTop = this.ConvertScreen2Mm(dropPoint.Y);
                     if (GreenRibbon2.Config.Instance.AutoFontAdjustment == AutoFontAdjustMode.ByFontSize)
                         t.CalculateOptimalFontSize(data);
                     else if (GreenRibbon2.Config.Instance.AutoFontAdjustment == AutoFontAdjustMode.Compressed)
@@ -993,8 +993,8 @@ namespace GreenRibbon2.BusinessLogic
             base.OnControlAdded(e);
             // Every added child is fitted between the left and right margins. Example: ScreenRatio
             // 0.5 with margins of 10 mm gives Left 5 and Width 10 px less than the control.
-            e.Control.Left = (int)Math.Round((float)_design.mmBorderLeft * ScreenRatio);
-            e.Control.Width = (int)Math.Round((float)this.Width - _design.mmBorderRight * ScreenRatio - _design.mmBorderLeft * ScreenRatio);
+            e.Control.Left = (int)Math.Round(_design.mmBorderLeft * ScreenRatio);
+            e.Control.Width = (int)Math.Round(this.Width - _design.mmBorderRight * ScreenRatio - _design.mmBorderLeft * ScreenRatio);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -1019,11 +1019,11 @@ namespace GreenRibbon2.BusinessLogic
             {
                 // The scale comes from the longer side of the design: pixels per mm along width
                 // for a landscape design, along height otherwise.
-                ScreenRatio = (float)this.Width / (float)_design.mmWidth;
+                ScreenRatio = (float)this.Width / _design.mmWidth;
             }
             else
             {
-                ScreenRatio = (float)this.Height / (float)_design.mmHeight;
+                ScreenRatio = (float)this.Height / _design.mmHeight;
             }
 
             double pxWidth = this.Width - (_design.mmBorderLeft * ScreenRatio) - (_design.mmBorderRight * ScreenRatio);
@@ -1121,7 +1121,7 @@ namespace GreenRibbon2.BusinessLogic
             }
 
             if (_em.NonRegisteredMode)
-                PaintDemoWaterprint(g);
+                PaintDemoWatermark(g);
 
             // Alle RibbonElements zeichnen
             foreach (RibbonElement item in Elements)
@@ -1245,7 +1245,7 @@ namespace GreenRibbon2.BusinessLogic
                         Math.Round(_pm.PrinterSettings.DefaultPageSettings.PrintableArea.Height * 0.254, 1),
                         Math.Round(_pm.PrinterSettings.DefaultPageSettings.PrintableArea.Width * 0.254, 1),
                         Design.mmHeight, Design.mmWidth, _pm.PrinterSettings.DefaultPageSettings.PaperSource.SourceName,
-                        Config.Instance.LeftOffset, ((_pm.MarginlessPrintingSupported && !_pm.PrintableAreaFits) ? StringRes.Yes : StringRes.No).ToString());
+                        Config.Instance.LeftOffset, ((_pm.MarginlessPrintingSupported && !_pm.PrintableAreaFits) ? StringRes.Yes : StringRes.No));
                     SizeF sf = g.MeasureString(info, font);
                     g.FillRectangle(Brushes.White, new RectangleF(pad, this.Height - sf.Height - pad, sf.Width + pad, sf.Height));
                     g.DrawString(info, font, Brushes.Black, pad, this.Height - sf.Height - pad);
@@ -1255,18 +1255,18 @@ namespace GreenRibbon2.BusinessLogic
             format.Dispose();
         }
 
-        private void PaintDemoWaterprint(Graphics g)
+        private void PaintDemoWatermark(Graphics g)
         {
-            Font tempFont1 = new Font("Arial", 12f * ScreenRatio, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Pixel);
-            StringFormat tempFormat1 = new StringFormat(StringFormatFlags.NoClip);
-            tempFormat1.Alignment = StringAlignment.Center;
-            Brush tempBrush1 = new HatchBrush(HatchStyle.DarkDownwardDiagonal, Color.DarkSlateGray, Color.White);
+            Font font = new Font("Arial", 12f * ScreenRatio, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Pixel);
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
+            format.Alignment = StringAlignment.Center;
+            Brush brush = new HatchBrush(HatchStyle.DarkDownwardDiagonal, Color.DarkSlateGray, Color.White);
             // Roughly one line every 25 px of height, spaced 50 * ScreenRatio apart, so the text
             // can run past the bottom edge.
-            float pos = this.Height / 25;
-            for (int i = 0; i <= pos; i++)
+            float lineCount = this.Height / 25;
+            for (int i = 0; i <= lineCount; i++)
             {
-                g.DrawString("T E S T V E R S I O N", tempFont1, tempBrush1, this.Width / 2, i * 50 * ScreenRatio, tempFormat1);
+                g.DrawString("T E S T V E R S I O N", font, brush, this.Width / 2, i * 50 * ScreenRatio, format);
             }
         }
 
@@ -1276,10 +1276,10 @@ namespace GreenRibbon2.BusinessLogic
             pen.Width = 1;
             pen.DashStyle = DashStyle.Dash;
             // Five short dashes along the top edge, each half of a fifth of the width.
-            float pos2 = (float)this.Width / 5;
+            float segmentWidth = (float)this.Width / 5;
             for (int j = 0; j < 5; j++)
             {
-                g.DrawLine(pen, pos2 * j, 2, (pos2 / 2) + (pos2 * j), 2);
+                g.DrawLine(pen, segmentWidth * j, 2, (segmentWidth / 2) + (segmentWidth * j), 2);
             }
             pen.Dispose();
             pen = null;
@@ -1295,8 +1295,8 @@ namespace GreenRibbon2.BusinessLogic
             Rectangle paintArea = new Rectangle(0, (this.Height - length) / 2, this.Width, length);
             Bitmap bitmapSource = new Bitmap(paintArea.Width, paintArea.Height, PixelFormat.Format32bppArgb);
             
-            Graphics bitmap = Graphics.FromImage((Image)bitmapSource);
-            bitmap.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+            Graphics bitmapGraphics = Graphics.FromImage(bitmapSource);
+            bitmapGraphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
     
             Font font = ExFont.Create(Config.Instance.DefaultFont, fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
             StringFormat format = new StringFormat();
@@ -1304,15 +1304,15 @@ namespace GreenRibbon2.BusinessLogic
             format.LineAlignment = StringAlignment.Center;
             format.FormatFlags = StringFormatFlags.NoWrap;
 
-            bitmap.MeasureString(StringRes.HierKlicken, font);
-            bitmap.DrawString(StringRes.HierKlicken, font, Brushes.Silver, new Rectangle(0, 0, paintArea.Width, paintArea.Height), format);
+            bitmapGraphics.MeasureString(StringRes.HierKlicken, font);
+            bitmapGraphics.DrawString(StringRes.HierKlicken, font, Brushes.Silver, new Rectangle(0, 0, paintArea.Width, paintArea.Height), format);
 
             if (Design.IsVertical)
                 bitmapSource.RotateFlip(RotateFlipType.Rotate270FlipNone);
 
-            g.DrawImage((Image)bitmapSource, paintArea);
+            g.DrawImage(bitmapSource, paintArea);
             bitmapSource.Dispose(); bitmapSource = null;
-            bitmap.Dispose(); bitmap = null;
+            bitmapGraphics.Dispose(); bitmapGraphics = null;
             font.Dispose(); font = null;
             format.Dispose();
         }

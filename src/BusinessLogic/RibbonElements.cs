@@ -95,8 +95,7 @@ namespace GreenRibbon2.BusinessLogic
 				this._margin = Config.Instance.AutoLayoutMargin;
 
 				SortByPositionWOPinned();
-				RibbonElement currentElement;
-				currentElement = (RibbonElement)_ribbonElementsWOPinned[0];
+				RibbonElement currentElement = _ribbonElementsWOPinned[0];
 				currentElement.Top = currentElement.MyRibbon.ConvertMm2Screen(currentElement.MyRibbon.Design.mmBorderTop);
 			
 				for (int i = 1; i < this._ribbonElementsWOPinned.Count; i++)
@@ -128,9 +127,8 @@ namespace GreenRibbon2.BusinessLogic
 				{
 					LayoutHeight = LayoutHeight+currentElement.Height+_margin;
 				}
-				RibbonElement currentElement1;
-				currentElement1 = (RibbonElement)_ribbonElementsWOPinned[0];
-				currentElement1.Top = currentElement1.MyRibbon.Height/2-LayoutHeight/2;
+				RibbonElement firstElement = _ribbonElementsWOPinned[0];
+				firstElement.Top = firstElement.MyRibbon.Height/2-LayoutHeight/2;
 
 				for (int i = 1; i < this._ribbonElementsWOPinned.Count; i++)
 				{
@@ -157,8 +155,7 @@ namespace GreenRibbon2.BusinessLogic
 
 				int count = _ribbonElementsWOPinned.Count;
 
-				RibbonElement currentElement;
-				currentElement = (RibbonElement)_ribbonElementsWOPinned[count-1];
+				RibbonElement currentElement = _ribbonElementsWOPinned[count-1];
 				currentElement.Top = 
 					currentElement.MyRibbon.Height
 					- currentElement.MyRibbon.ConvertMm2Screen(currentElement.MyRibbon.Design.mmBorderBottom)
@@ -190,8 +187,7 @@ namespace GreenRibbon2.BusinessLogic
 
 				int count = _ribbonElementsWOPinned.Count;
 
-				RibbonElement currentElement;
-				currentElement = (RibbonElement)_ribbonElementsWOPinned[count-1];
+				RibbonElement currentElement = _ribbonElementsWOPinned[count-1];
 				currentElement.Top = 
 					currentElement.MyRibbon.Height
 					- currentElement.MyRibbon.ConvertMm2Screen(currentElement.MyRibbon.Design.mmBorderBottom)

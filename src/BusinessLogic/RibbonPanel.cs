@@ -350,7 +350,7 @@ namespace GreenRibbon2.BusinessLogic
            panel.Top = 0;
 
            panel.GradientFirstColor = SystemColors.ControlLightLight;
-           panel.GradientSecondColor = SystemColors.ControlLightLight;;
+           panel.GradientSecondColor = SystemColors.ControlLightLight;
            panel.GradientAngle = 0;
 
            InitToolTip();
@@ -469,7 +469,7 @@ namespace GreenRibbon2.BusinessLogic
             cb.Height = 32;
             cb.Left = (MIDDLEBARWIDTH - cb.Width) / 2;
             cb.Top = top;
-            cb.CheckedChanged += new EventHandler(clickEventHandler);
+            cb.CheckedChanged += clickEventHandler;
             _toolTip.SetToolTip(cb, tooltip);
             container.Controls.Add(cb);
 
@@ -501,7 +501,7 @@ namespace GreenRibbon2.BusinessLogic
             // Half the difference between the left and right totals of unpinned element heights.
             // Example: 300 left and 200 right gives 50, so the left is bottom-aligned and the
             // right is laid out with an offset of 50.
-            int diff = Convert.ToInt32(LeftRibbon.TotalHeightOfElementsWOPinned - RightRibbon.TotalHeightOfElementsWOPinned) / 2;
+            int diff = (LeftRibbon.TotalHeightOfElementsWOPinned - RightRibbon.TotalHeightOfElementsWOPinned) / 2;
 
             // A difference of zero or less puts the offset on the left ribbon and bottom-aligns
             // the right.

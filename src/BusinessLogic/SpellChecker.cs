@@ -51,12 +51,12 @@ namespace GreenRibbon2.BusinessLogic
         public void AddToUserDic(string word)
         {
             string[] dicUser = File.ReadAllLines(USER_DIC_FILE, Encoding.Default);
-            List<string> _userDic = new List<string>();
-            _userDic.AddRange(dicUser);
+            List<string> userDic = new List<string>();
+            userDic.AddRange(dicUser);
             // Stored lower-cased and trimmed. Duplicates are not checked, and the whole dictionary
             // is reloaded afterwards.
-            _userDic.Add(word.ToLower().Trim());
-            File.WriteAllLines(USER_DIC_FILE, _userDic.ToArray(), Encoding.Default);
+            userDic.Add(word.ToLower().Trim());
+            File.WriteAllLines(USER_DIC_FILE, userDic.ToArray(), Encoding.Default);
             ReadDictionaries();
         }
 

@@ -52,30 +52,29 @@ namespace GreenRibbon2.BusinessLogic
 
         protected override void OnSizeChanged(EventArgs e)
         {   
-            int w = Width;
-            // Since mmWidth and mmHeight are swapped here, the container's on-screen width is
-            // derived from the design's millimetre proportions at the current height. This uses
-            // integer division, and a zero mm value throws.
-            int newHeightOfRibbon = _design.mmWidth * Height / _design.mmHeight;
-            int c = Height / 2;
-            int newWidthOfRibbon = _design.mmHeight* w / _design.mmWidth;
+            // The container's on-screen width is derived from the design's millimetre proportions
+            // at the current height, its height at the current width. This uses integer division,
+            // and a zero mm value throws.
+            int newWidthOfRibbon = _design.mmWidth * Height / _design.mmHeight;
+            int middle = Height / 2;
+            int newHeightOfRibbon = _design.mmHeight* Width / _design.mmWidth;
 
             // If the proportional width fits, the container is centred horizontally at full height
             // less 20 pixels of margin; otherwise it takes the full width and is centred
             // vertically.
-            if (newHeightOfRibbon < w)
+            if (newWidthOfRibbon < Width)
             {
-                _ribbonContainer.Left = 1 + (w / 2) - (newHeightOfRibbon / 2);
+                _ribbonContainer.Left = 1 + (Width / 2) - (newWidthOfRibbon / 2);
                 _ribbonContainer.Top = 10;
-                _ribbonContainer.Width = newHeightOfRibbon - 2;
+                _ribbonContainer.Width = newWidthOfRibbon - 2;
                 _ribbonContainer.Height = Height - 20;
             }
             else
             {
                 _ribbonContainer.Left = 1;
-                _ribbonContainer.Top = 10 + c - (newWidthOfRibbon / 2);
-                _ribbonContainer.Width = w -2 ;
-                _ribbonContainer.Height = newWidthOfRibbon - 20;
+                _ribbonContainer.Top = 10 + middle - (newHeightOfRibbon / 2);
+                _ribbonContainer.Width = Width -2 ;
+                _ribbonContainer.Height = newHeightOfRibbon - 20;
             }
             base.OnSizeChanged(e);
             Invalidate();

@@ -272,11 +272,11 @@ namespace GreenRibbon2.BusinessLogic
 
 			this.ContextToolbar.AddItem(new ToolStripSeparator());
 
-			ToolStripButton RotateLeftToolStripButton  = new ToolStripButton(StringRes.Toolbar_RotateLeftGraphic,ImageResources.arrow_rotate_anticlockwise,new EventHandler(this.RibbonElementGraphic_RotateL45Click));
+			ToolStripButton RotateLeftToolStripButton  = new ToolStripButton(StringRes.Toolbar_RotateLeftGraphic,ImageResources.arrow_rotate_anticlockwise,new EventHandler(this.RibbonElementGraphic_RotateLeftClick));
 			RotateLeftToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			this.ContextToolbar.AddItem(RotateLeftToolStripButton);
 			
-			ToolStripButton RotateRightToolStripButton  = new ToolStripButton(StringRes.Toolbar_RotateRightGraphic,ImageResources.arrow_rotate_clockwise,new EventHandler(this.RibbonElementGraphic_RotateR45Click));
+			ToolStripButton RotateRightToolStripButton  = new ToolStripButton(StringRes.Toolbar_RotateRightGraphic,ImageResources.arrow_rotate_clockwise,new EventHandler(this.RibbonElementGraphic_RotateRightClick));
 			RotateRightToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			this.ContextToolbar.AddItem(RotateRightToolStripButton);
 		}
@@ -297,10 +297,10 @@ namespace GreenRibbon2.BusinessLogic
 					this.RibbonElementGraphic_Shrink10Click(this,new EventArgs());
 					break;
 				case Keys.Multiply:
-					this.RibbonElementGraphic_RotateR45Click(this,new EventArgs());
+					this.RibbonElementGraphic_RotateRightClick(this,new EventArgs());
 					break;
 				case Keys.Divide:
-					this.RibbonElementGraphic_RotateL45Click(this,new EventArgs());
+					this.RibbonElementGraphic_RotateLeftClick(this,new EventArgs());
 					break;
 			}
 		}
@@ -400,7 +400,7 @@ namespace GreenRibbon2.BusinessLogic
 			this.Redraw();
 		}
 
-		private void RibbonElementGraphic_RotateR45Click(object sender, EventArgs e)
+		private void RibbonElementGraphic_RotateRightClick(object sender, EventArgs e)
 		{
 			_undoManager.Add();
 			this.MyRibbon.IsDirty = true;
@@ -417,7 +417,7 @@ namespace GreenRibbon2.BusinessLogic
 			this.Redraw();
 		}
 
-		private void RibbonElementGraphic_RotateL45Click(object sender, EventArgs e)
+		private void RibbonElementGraphic_RotateLeftClick(object sender, EventArgs e)
 		{
 			_undoManager.Add();
 			this.MyRibbon.IsDirty = true;

@@ -10,7 +10,7 @@ namespace GreenRibbon2
         /// <summary>
         /// The splash window.
         /// </summary>
-        public static frmStart StartFrom;
+        public static frmStart StartForm;
 
         /// <summary>
         /// The debug window (Ctrl+Shift+D).
@@ -22,7 +22,7 @@ namespace GreenRibbon2
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            StartFrom = new frmStart();
+            StartForm = new frmStart();
             DbgWin = new frmDebug();
             Application.Run(new Basic_frmMain());
             Config.Instance.Save();

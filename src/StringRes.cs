@@ -10,7 +10,7 @@ namespace GreenRibbon2
         public const string HierKlicken = "Hier klicken";
 
         public const string MainForm_Newdesign = "Neue Schleife";
-        public const string MainForm_NotRegsiteredRunAsTestversion = "Das Programm ist nicht registriert und läuft als Testversion. Ausdrucke tragen den Schriftzug TESTVERSION.";
+        public const string MainForm_NotRegisteredRunAsTestversion = "Das Programm ist nicht registriert und läuft als Testversion. Ausdrucke tragen den Schriftzug TESTVERSION.";
         public const string MainForm_RegisteredTo = "Registriert für {0}";
         public const string MainForm_RibbonChanged = "Schleife geändert";
         public const string MainForm_SaveChangedRibbon = "Die Schleife wurde geändert. Sollen die Änderungen gespeichert werden?";

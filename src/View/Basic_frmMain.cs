@@ -209,7 +209,7 @@ namespace GreenRibbon2.View
 	 	private
         void FrmMainShown(object sender, EventArgs e)
         {
-            Program.StartFrom.Start();
+            Program.StartForm.Start();
 
             // Form-level double buffering is kept only on Windows versions with a major version of
             // 6 or higher.
@@ -230,7 +230,7 @@ namespace GreenRibbon2.View
 
             if (Config.Instance.EXPIRES < DateTime.Now)
             {
-                Program.StartFrom.Close();
+                Program.StartForm.Close();
                 MessageBox.Show(this, StringRes.MainForm_VersionOutOfDate, StringRes.MainForm_TitleVersionOutOfDate, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Close();
             }
@@ -281,8 +281,8 @@ namespace GreenRibbon2.View
             // update was started.
             if (_em.NonRegisteredMode)
             {
-                Program.StartFrom.Close();
-                MessageBox.Show(StringRes.MainForm_NotRegsiteredRunAsTestversion, StringRes.MainForm_TestVersion, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                Program.StartForm.Close();
+                MessageBox.Show(StringRes.MainForm_NotRegisteredRunAsTestversion, StringRes.MainForm_TestVersion, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             SetStatusLabelDesign();

@@ -23,7 +23,7 @@ namespace GreenRibbon2.Tests
             if (Program.DbgWin == null)
             {
                 Program.DbgWin = new frmDebug();
-                Program.StartFrom = new frmStart();
+                Program.StartForm = new frmStart();
             }
             UndoManager.GetInstance().Reset();
             Basic_frmMain form = new Basic_frmMain();

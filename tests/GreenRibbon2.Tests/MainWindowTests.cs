@@ -168,7 +168,7 @@ namespace GreenRibbon2.Tests
                     if (Program.DbgWin == null)
                     {
                         Program.DbgWin = new frmDebug();
-                        Program.StartFrom = new frmStart();
+                        Program.StartForm = new frmStart();
                     }
                     using (var form = new Basic_frmMain())
                     using (AnswerAllWithOk(titles))
